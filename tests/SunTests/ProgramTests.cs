@@ -48,8 +48,11 @@ namespace SunTests
       Assert.True(noon[4] > noon[0]);
       Assert.True(noon[8] > 0);
       Assert.All(Row(page, 1), v => Assert.Equal(0.0, v));
-      // Morning sun shines on the east wall, afternoon sun on the west one.
-      Assert.True(Row(page, 8)[2] > Row(page, 8)[6]);
+      // Low morning sun shines on the east wall more than on the west one and the roof;
+      // afternoon sun on the west one.
+      double[] morning = Row(page, 8);
+      Assert.True(morning[2] > morning[6]);
+      Assert.True(morning[2] > morning[8]);
       Assert.True(Row(page, 16)[6] > Row(page, 16)[2]);
 
       string si = Run(Tokyo("si", Path.GetTempFileName()));
