@@ -16,9 +16,9 @@ namespace SunJ_CS
 
         internal static int Main(string[] args)
         {
-            DateTime date = DateTime.MinValue;
-            int idod = 0, idof = 0, keidod = 0, keidof = 0, alt = 0, zone = 0;
-            double td = 0.0;
+            DateTime date;
+            int idod, idof, keidod, keidof, alt, zone;
+            double td;
             CultureInfo inv = CultureInfo.InvariantCulture;
 
             if (args.Length != 11
