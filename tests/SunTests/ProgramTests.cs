@@ -18,7 +18,6 @@ namespace SunTests
     private static string Run(string[] args)
     {
       Assert.Equal(0, SunJ_CS.Program.Main(args));
-      Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
       string page = File.ReadAllText(args[10], Encoding.GetEncoding("shift_jis"));
       File.Delete(args[10]);
       return page;
