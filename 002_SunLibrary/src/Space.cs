@@ -265,7 +265,7 @@ namespace SunLibrary
         // Clamps HA to zero so a transmittance term of 1 or more cannot yield negative diffuse
         // radiation.
         if (HA <= 0.0) { HA = 0.0; }
-        INval = (0.66 - 0.32 * sh) * (0.5 + (0.4 - 0.3 * TR)) * sh;
+        INval = (0.66 - 0.32 * sh) * (0.5 + (0.4 - 0.3 * TR) * sh);
         INval = izero * sh * HA * INval;
       }
       return INval;
@@ -281,9 +281,9 @@ namespace SunLibrary
     {
       double THETA, S;
 
-      // sh is the sine of the solar altitude, so Asin gives the altitude in radians; sh outside
-      // [-1, 1] gives NaN.
-      THETA = System.Math.Asin(sh);//角度はラジアンになおす
+      // sh is the sine of the solar altitude; the air-mass term takes the altitude in degrees.
+      // sh outside [-1, 1] gives NaN.
+      THETA = System.Math.Asin(sh) * 180 / System.Math.PI;//角度は度になおす
       // Relative air mass along the light path. It grows steeply as sh nears zero, which is why
       // callers zero the result for sh <= 0.
       S = 1 / (sh + 0.15 * System.Math.Pow((THETA + 3.885), -1.253));

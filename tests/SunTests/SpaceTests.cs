@@ -77,5 +77,15 @@ namespace SunTests
       // Thinner air on a mountain lets more direct radiation through.
       Assert.True(space.IdnSun(0.5, 6, 10, space.Ajst_altitude(3000), izero, 0) > idn0);
     }
+
+    [Fact]
+    public void RadiationAtALowSun()
+    {
+      // sin h = 0.1 (5.7°), June noon in Tokyo (P = 0.68), sea level, I0 = 1000: the air mass
+      // takes the height in degrees, and the sky factor is 0.5 + (0.4 - 0.3·P)·sin h.
+      Space space = new Space();
+      Assert.Equal(28.87, space.IdnSun(0.1, 6, 12, 1.0, 1000, 0), 2);
+      Assert.Equal(31.69, space.IshSun(0.1, 6, 12, 1.0, 1000, 0), 2);
+    }
   }
 }
