@@ -422,11 +422,10 @@ namespace SunLibrary
       double wo = 0.0;
 
       zz = (yr - 1968);
-      // zz is a double, so (zz + 3) / 4 divides as floating point, not as integers; for yr = 1968,
-      // wo = 3.71 - 0.75 = 2.96.
-      wo = 3.71 + 0.2596 * zz - (zz + 3) / 4;
+      // Floor((zz + 3) / 4) counts the leap days since 1968; for yr = 1968, wo = 3.71.
+      wo = 3.71 + 0.2596 * zz - System.Math.Floor((zz + 3) / 4);
       // 1440/1461 equals 360/365.25 and turns days into degrees; for yr = 1968 and acc = 100, (100
-      // - 2.96) * 0.9856 ≈ 95.64 degrees.
+      // - 3.71) * 0.9856 ≈ 94.90 degrees.
       return (acc - wo) * 1440.0 / 1461.0;
     }
     /// <summary>

@@ -38,8 +38,8 @@ namespace SunTests
 
       Assert.Contains("[Dated on 2015/09/25]", page);
       Assert.Contains("日本/東京", page);
-      Assert.Contains("日の出予想時間</td>\n<td style= \"width: 160px\" class= \"auto-style2\">05:43</td>", page);
-      Assert.Contains("日没予想時間</td>\n<td style= \"width: 160px\" class= \"auto-style2\">17:38</td>", page);
+      Assert.Contains("日の出予想時間</td>\n<td style= \"width: 160px\" class= \"auto-style2\">05:42</td>", page);
+      Assert.Contains("日没予想時間</td>\n<td style= \"width: 160px\" class= \"auto-style2\">17:39</td>", page);
       Assert.Contains("単位- Kcal/㎡", page);
 
       double[] noon = Row(page, 12);
