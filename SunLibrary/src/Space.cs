@@ -159,15 +159,15 @@ namespace SunLibrary
     public double SekiCal(int yr, int acc)
     {
       //3次までのべき級数
-      double ein, wg, ue, shitaA, shitaB;
+      double vm, omega, ue, shitaA, shitaB;
       double kd = -23.4422;
 
-      ein = VmCal(yr, acc);
-      double v = VCal(ein);//真近点離角
+      vm = VmCal(yr, acc);
+      double v = VCal(vm);//真近点離角
       // Same perihelion longitude formula as omega in Kinjisa; both must stay in step.
-      wg = 12.3901 + 0.0172 * (yr - 1968) + 0.0172 * ein / 360.0;
-      ue = System.Math.Cos(v * System.Math.PI / 180) * System.Math.Cos(wg * System.Math.PI / 180);
-      shitaA = System.Math.Sin(v * System.Math.PI / 180) * System.Math.Sin(wg * System.Math.PI / 180);
+      omega = 12.3901 + 0.0172 * (yr - 1968) + 0.0172 * vm / 360.0;
+      ue = System.Math.Cos(v * System.Math.PI / 180) * System.Math.Cos(omega * System.Math.PI / 180);
+      shitaA = System.Math.Sin(v * System.Math.PI / 180) * System.Math.Sin(omega * System.Math.PI / 180);
       shitaB = System.Math.Sin(kd * System.Math.PI / 180);
 
       // Result is the declination in radians, as SunRise, SunSet and Sin_h expect.
@@ -184,12 +184,12 @@ namespace SunLibrary
     public double Kinjisa(int yr, int acc)
     {
       //3次
-      double e,vm,vval,omega,kd,ueA,ueB,grd;
+      double e,vm,v,omega,kd,ueA,ueB,grd;
       double shitaA,shitaB,shitaC,shitaD;
       e = 0.016719;
       kd = -23.4422;
       vm = VmCal(yr, acc);
-      vval = VCal(vm);
+      v = VCal(vm);
       omega = 12.3901 + 0.0172 * (yr - 1968) + 0.0172 * vm / 360.0;
       ueA = System.Math.Cos(kd * System.Math.PI / 180);//cos(ε)
       ueB = (1 - ueA) / (1 + ueA);
@@ -197,8 +197,8 @@ namespace SunLibrary
       grd = 1.25 * System.Math.Pow(e, 2) * System.Math.Sin(2 * vm * System.Math.PI / 180);
       shitaA =0.0;
       shitaB =0.0;
-      shitaA = ueB * System.Math.Sin(2 * (vval * System.Math.PI / 180 + omega * System.Math.PI / 180));
-      shitaB = 1 - ueB * System.Math.Cos(2 * (vval * System.Math.PI / 180 + omega * System.Math.PI / 180));
+      shitaA = ueB * System.Math.Sin(2 * (v * System.Math.PI / 180 + omega * System.Math.PI / 180));
+      shitaB = 1 - ueB * System.Math.Cos(2 * (v * System.Math.PI / 180 + omega * System.Math.PI / 180));
       shitaC = -System.Math.Asin(ueA + grd);
       shitaD = -System.Math.Atan(shitaA / shitaB);
       return (shitaC + shitaD) * 4.0;
@@ -211,13 +211,13 @@ namespace SunLibrary
     /// <returns></returns>
     private double Doukei(int yr, int acc)
     {
-      double ekk = 0.016719;
-      double vm,val;
+      double e = 0.016719;
+      double vm,v;
 
       vm = VmCal(yr, acc);
-      val = VCal(vm);
+      v = VCal(vm);
       // Distance factor from eccentricity 0.016719 and the true anomaly in degrees.
-      return System.Math.Pow(1 - System.Math.Pow(ekk, 2), 0.75) / (1 + (ekk * System.Math.Cos(val * System.Math.PI / 180)));
+      return System.Math.Pow(1 - System.Math.Pow(e, 2), 0.75) / (1 + (e * System.Math.Cos(v * System.Math.PI / 180)));
     }
     /// <summary>
     /// 法線面直達日射量の計算関数クラス
@@ -302,8 +302,8 @@ namespace SunLibrary
                                  0.004,0.0045,0.0045,0.0045,0.005,0.0055};
       double[] tg = new double[]{ 0.76,0.74,0.71,0.69,0.69,0.68,0.67,0.68,0.71,0.74,0.75,0.77};
 
-      double[] osp = new double[]{0.0045,0.0045,0.0045,0.004,0.004,0.004,0.004,0.0045,0.0045,0.0045,0.0045,0.0045};
-      double[] osz = new double[]{0.7,0.7,0.69,0.69,0.65,0.6,0.62,0.625,0.69,0.69,0.7,0.7};
+      double[] otk = new double[]{0.0045,0.0045,0.0045,0.004,0.004,0.004,0.004,0.0045,0.0045,0.0045,0.0045,0.0045};
+      double[] otg = new double[]{0.7,0.7,0.69,0.69,0.65,0.6,0.62,0.625,0.69,0.69,0.7,0.7};
 
       double[] ftk = new double[]{0.004,0.004,0.004,0.0045,0.005,0.0055,0.0055,0.005,0.0045,0.0045,0.0045,0.004};
       double[] ftg = new double[]{0.6,0.695,0.72,0.74,0.785,0.77,0.76,0.74,0.71,0.7,0.625,0.68};
@@ -318,8 +318,8 @@ namespace SunLibrary
         case 1:
           // mn must be 1 to 12, or the array index throws. Any zone other than 1 or 2 uses the
           // first table set.
-          zTK[mn - 1] = osp[mn - 1];
-          zTG[mn - 1] = osz[mn - 1];
+          zTK[mn - 1] = otk[mn - 1];
+          zTG[mn - 1] = otg[mn - 1];
           break;
         case 2:
           zTK[mn - 1] = ftk[mn - 1];
@@ -399,14 +399,14 @@ namespace SunLibrary
     /// </returns>
     private double VCal(double vm)
     {
-      double VE = 0.016719;
+      double e = 0.016719;
       double a=0.0;
       double b=0.0;
       double c=0.0;
 
-      a = (2 * VE - 0.25 * System.Math.Pow(VE, 3)) * System.Math.Sin(System.Math.PI / 180 * vm);
-      b = 1.25 * System.Math.Pow(VE, 2) * System.Math.Sin(2 * System.Math.PI / 180 * vm);
-      c = (13.0 / 12.0) * System.Math.Pow(VE, 3) * System.Math.Sin(3 * System.Math.PI / 180 * vm);
+      a = (2 * e - 0.25 * System.Math.Pow(e, 3)) * System.Math.Sin(System.Math.PI / 180 * vm);
+      b = 1.25 * System.Math.Pow(e, 2) * System.Math.Sin(2 * System.Math.PI / 180 * vm);
+      c = (13.0 / 12.0) * System.Math.Pow(e, 3) * System.Math.Sin(3 * System.Math.PI / 180 * vm);
       // Adds the series correction, converted from radians back to degrees, to the mean anomaly.
       return vm + (a + b + c) / (System.Math.PI / 180.0);
     }
