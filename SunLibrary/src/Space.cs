@@ -53,9 +53,6 @@ namespace SunLibrary
       int mn = 0, id = 0, yr = 0;
       int countday = 0;
       double saval = 0.0;
-      double kjval = 0.0;
-      double ival = 0.0;
-      double srval = 0.0, ssval = 0.0;
 
       yr = ymd.GetYear();
       mn = ymd.GetMonth();
@@ -65,16 +62,12 @@ namespace SunLibrary
       saval = SekiCal(yr, countday);
       spc_pre_data.m_seki = saval;
       //均時差
-      kjval = Kinjisa(yr, countday);
-      spc_pre_data.m_kj = kjval;
+      spc_pre_data.m_kj = Kinjisa(yr, countday);
       //IZEROの計算
-      ival = SpcSun(yr, countday);
-      spc_pre_data.m_izero = ival;
+      spc_pre_data.m_izero = SpcSun(yr, countday);
       //SunRise/SunSetの計算
-      srval = SunRise(ido, keido, saval, td);
-      spc_pre_data.m_sr = srval;
-      ssval = SunSet(ido, keido, saval, td);
-      spc_pre_data.m_ss = ssval;
+      spc_pre_data.m_sr = SunRise(ido, keido, saval, td);
+      spc_pre_data.m_ss = SunSet(ido, keido, saval, td);
 
       return spc_pre_data;
     }
@@ -195,8 +188,6 @@ namespace SunLibrary
       ueB = (1 - ueA) / (1 + ueA);
       ueA = 2.0 * e * System.Math.Sin(vm * System.Math.PI / 180);
       grd = 1.25 * System.Math.Pow(e, 2) * System.Math.Sin(2 * vm * System.Math.PI / 180);
-      shitaA =0.0;
-      shitaB =0.0;
       shitaA = ueB * System.Math.Sin(2 * (v * System.Math.PI / 180 + omega * System.Math.PI / 180));
       shitaB = 1 - ueB * System.Math.Cos(2 * (v * System.Math.PI / 180 + omega * System.Math.PI / 180));
       shitaC = -System.Math.Asin(ueA + grd);
